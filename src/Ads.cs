@@ -45,7 +45,7 @@ public class Ads : MonoBehaviour
     // Waits until a Unity Ad is ready, then shows it.
     IEnumerator ShowAdWhenReady()
     {
-        while (!Advertisement.isReady())
+        while (!Advertisement.IsReady())
             yield return null;
 
        Advertisement.Show();
