@@ -128,7 +128,6 @@ namespace UnityEngine
     public class AsyncOperation
     {
         public float progress;
-        internal bool isDone;
         internal int scene, frames;
     }
 
@@ -181,15 +180,11 @@ namespace UnityEngine
                 Send(invoke.target, invoke.method);
             }
             foreach (var routine in coroutines.ToList())
-                if (!(routine.Current is AsyncOperation { isDone: false }) && !routine.MoveNext())
+                if (!routine.MoveNext())
                     coroutines.Remove(routine);
             keys.Clear();
             if (loading != null && ++loading.frames > 10)
-            {
-                loading.isDone = true;
-                loading.progress = 1;
                 LoadLevel(loading.scene);
-            }
             else if (loading != null)
                 loading.progress = Math.Min(loading.frames * 0.1f, 0.9f);
         }
